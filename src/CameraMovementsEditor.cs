@@ -75,7 +75,7 @@ public class CameraMovementsEditor : Editor
 				m.CameraZone.xMax = EditorGUILayout.FloatField (m.CameraZone.xMax);
 				GUILayout.Label ("yMin");				
 				m.CameraZone.yMin = EditorGUILayout.FloatField (m.CameraZone.yMin);
-				GUILayout.Label ("zMax");
+				GUILayout.Label ("yMax");
 				m.CameraZone.yMax = EditorGUILayout.FloatField (m.CameraZone.yMax);
 				EditorGUILayout.EndHorizontal ();
 				EditorGUILayout.BeginHorizontal ();
