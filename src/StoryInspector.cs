@@ -137,10 +137,12 @@ public class StoryInspector : Editor
 		    elements.Add (new ElementInfo());
 		}
     	
-		// Writing the step list back attaches a list that was newly created by "Add step element".
+		// Writing the lists back attaches a list that was newly created by "Add step element" or
+		// "Add normal element".
 		if(GUI.changed)
 		{
 			story.StepElements = stepElements;
+			story.Elements = elements;
 			EditorUtility.SetDirty(story);
 		}
 	}
