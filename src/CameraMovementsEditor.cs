@@ -53,6 +53,7 @@ public class CameraMovementsEditor : Editor
 					// Removing from a list during foreach breaks the enumerator, so the pass ends
 					// here. The shortened list is drawn on the next repaint.
 					mz.Remove(m);
+					EditorGUILayout.EndHorizontal ();
 					break;
 				}
 				EditorGUILayout.EndHorizontal ();
@@ -139,6 +140,7 @@ public class CameraMovementsEditor : Editor
 				if(GUILayout.Button ("Del"))
 				{
 					fz.Remove(m);
+					EditorGUILayout.EndHorizontal ();
 					break;
 				}
 				EditorGUILayout.EndHorizontal ();

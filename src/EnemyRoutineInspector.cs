@@ -51,6 +51,7 @@ public class EnemyRoutineInspector : Editor
 						translationsPause.RemoveAt(i);
 						if(translationsHermite != null && i < translationsHermite.Count)
 							translationsHermite.RemoveAt(i);
+						EditorGUILayout.EndHorizontal ();
 						break;
 					}
 					EditorGUILayout.EndHorizontal ();
@@ -135,6 +136,7 @@ public class EnemyRoutineInspector : Editor
 							rotationsPause.RemoveAt(i);
 						if(rotationsHermite != null && i < rotationsHermite.Count)
 							rotationsHermite.RemoveAt(i);
+						EditorGUILayout.EndHorizontal ();
 						break;
 					}
 					EditorGUILayout.EndHorizontal ();

@@ -65,6 +65,7 @@ public class StoryInspector : Editor
 		            // The list has shrunk, so the loop stops before the cached count can index
 		            // past its end.
 		            stepElements.Remove (stepElements[i]);
+					GUILayout.EndHorizontal ();
 					break;
 		        }
 				GUILayout.EndHorizontal ();				
@@ -122,6 +123,7 @@ public class StoryInspector : Editor
 		        if(GUILayout.Button ("Del"))
 		        {
 		            elements.Remove (elements[i]);
+					GUILayout.EndHorizontal ();
 					break;
 		        }
 				GUILayout.EndHorizontal ();				

@@ -238,12 +238,13 @@ namespace UnityEngine
 	/// Not a Unity class: the host's part of the GUI. Run gives a frame at most one event, for one
 	/// control, and returns what the frame drew: a line for each horizontal group or lone control,
 	/// each control as [number value], and a * before a line drawn while GUI.color is not white.
+	/// As in Unity, a frame that ends with a layout group still open is an error.
 	/// </summary>
 	public static class GUIHost
 	{
-		static int count, target;
+		static int count, target, groups;
 		static string typed;
-		static bool horizontal, marked;
+		static bool marked;
 		static StringBuilder frame = new StringBuilder (), line = new StringBuilder ();
 
 		// Control number `control` (0 for none) gets the event, with `text` typed into it.
@@ -252,12 +253,14 @@ namespace UnityEngine
 			count = 0;
 			target = control;
 			typed = text ?? "";
-			horizontal = false;
+			groups = 0;
 			frame.Clear ();
 			GUI.changed = false;
 			GUI.color = Color.white;
 			onGUI ();
 			EndLine ();
+			if (groups != 0)
+				throw new InvalidOperationException ("A layout group was begun and not ended");
 			return frame.ToString ();
 		}
 
@@ -273,19 +276,19 @@ namespace UnityEngine
 		{
 			line.Append (item).Append ("  ");
 			marked |= !GUI.color.Equals (Color.white);
-			if (!horizontal)
+			if (groups == 0)
 				EndLine ();
 		}
 
 		internal static void BeginHorizontal ()
 		{
 			EndLine ();
-			horizontal = true;
+			groups++;
 		}
 
 		internal static void EndHorizontal ()
 		{
-			horizontal = false;
+			groups--;
 			EndLine ();
 		}
 
