@@ -44,7 +44,7 @@ public class StoryInspector : Editor
 				if(stepElements[i].EndStep >= 0 && stepElements[i].EndStep <= stepElements[i].BeginStep)
 					stepElements[i].EndStep = stepElements[i].BeginStep + 1;
 		        GUILayout.Label ("End");
-				if(stepElements[i].EndStep == -1) s = " "; else s = stepElements[i].EndStep.ToString();
+				if(stepElements[i].EndStep == -1) s = ""; else s = stepElements[i].EndStep.ToString();
 				s = GUILayout.TextField (s, 3);
 				if(s == "") 
 					stepElements[i].EndStep = -1;
@@ -108,7 +108,7 @@ public class StoryInspector : Editor
 				if(elements[i].EndStep >= 0 && elements[i].EndStep <= elements[i].BeginStep)
 					elements[i].EndStep = elements[i].BeginStep + 1;
 		        GUILayout.Label ("End");
-				if(elements[i].EndStep == -1) s = " "; else s = elements[i].EndStep.ToString();
+				if(elements[i].EndStep == -1) s = ""; else s = elements[i].EndStep.ToString();
 				s = GUILayout.TextField (s, 3);
 				if(s == "") 
 					elements[i].EndStep = -1;
