@@ -21,10 +21,11 @@ public class CameraMovementsEditor : Editor
 		{
 			// The temporary GameObject named "Spot" is cloned at the camera's position and
 			// rotation.
-			GameObject g = (GameObject)Instantiate (new GameObject("Spot"), cam.transform.position, cam.transform.rotation);
-			// The clone does not carry the exact name "Spot", so Find hits an object with that
-			// name and destroys it before the clone is renamed.
-			DestroyImmediate (GameObject.Find("Spot"));
+			GameObject spot = new GameObject("Spot");
+			GameObject g = (GameObject)Instantiate (spot, cam.transform.position, cam.transform.rotation);
+			// The temporary object itself is destroyed, not an earlier spot of the same name,
+			// before the clone is renamed.
+			DestroyImmediate (spot);
 			g.name = "Spot";
 		}
 		

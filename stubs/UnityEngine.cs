@@ -67,10 +67,10 @@ namespace UnityEngine
 			return components.Find (type.IsInstanceOfType);
 		}
 
-		// The most recently created object of that name that is still in the scene.
+		// The first object of that name in the scene.
 		public static GameObject Find (string name)
 		{
-			return scene.FindLast (g => g.name == name);
+			return scene.Find (g => g.name == name);
 		}
 	}
 
