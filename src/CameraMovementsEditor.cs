@@ -54,6 +54,9 @@ public class CameraMovementsEditor : Editor
 					// Removing from a list during foreach breaks the enumerator, so the pass ends
 					// here. The shortened list is drawn on the next repaint.
 					mz.Remove(m);
+					// A zone after the deleted one moves up one index, and so does the current index.
+					if(current > i-1)
+						current--;
 					EditorGUILayout.EndHorizontal ();
 					break;
 				}
@@ -141,6 +144,8 @@ public class CameraMovementsEditor : Editor
 				if(GUILayout.Button ("Del"))
 				{
 					fz.Remove(m);
+					if(current > i-1)
+						current--;
 					EditorGUILayout.EndHorizontal ();
 					break;
 				}

@@ -69,11 +69,17 @@ public class CameraMovementsEditorTests : InspectorTest
 	{
 		Editor editor = Open (out CameraMovements cam);
 		cam.MovableZones = new List<MovableCameraZone> { new MovableCameraZone (new Vect4f (), new Vect4f ()), new MovableCameraZone (new Vect4f (), new Vect4f ()) };
-		cam.FixedZones = new List<FixedCameraZone> { new FixedCameraZone (new Vect4f ()) };
-		string frame = Event (editor, 27);
-		Assert.Equal (2, cam.Current);
+		cam.FixedZones = new List<FixedCameraZone> { new FixedCameraZone (new Vect4f ()), new FixedCameraZone (new Vect4f ()) };
+		string frame = Event (editor, 34);
+		Assert.Equal (3, cam.Current);
 		Assert.Contains ("\nZone 1  [2 Set]  [3 Del]", frame);
-		Assert.Contains ("\n* Zone 3  [28 Del]", frame);
+		Assert.Contains ("\n* Zone 4  [35 Del]", frame);
+
+		// Deleting a movable, then a fixed zone before the current one keeps the same zone current.
+		Event (editor, 3);
+		frame = Event (editor, 16);
+		Assert.Equal (1, cam.Current);
+		Assert.Contains ("\n* Zone 2  [15 Del]", frame);
 	}
 
 	[Fact]
