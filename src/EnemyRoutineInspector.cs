@@ -12,24 +12,24 @@ public class EnemyRoutineInspector : Editor
 	/// </summary>
 	public override void OnInspectorGUI ()
 	{
-		EnemyRoutine cam = (EnemyRoutine)target;
-		bool useMotor = cam.UseMotor;
-		List<Vector3> translation =  cam.Translations;
-		List<float> translationsSpeed = cam.TranslationSpeeds;
-		List<bool> translationsPause = cam.TranslationPauses;
-		List<bool> translationsHermite = cam.TranslationsHermite;
-		List<Vector3> rotations = cam.Rotations;
-		List<float> rotationsSpeed = cam.RotationSpeeds;
-		List<bool> rotationsPause = cam.RotationPauses;
-		List<bool> rotationsHermite = cam.RotationsHermite;
+		EnemyRoutine routine = (EnemyRoutine)target;
+		bool useMotor = routine.UseMotor;
+		List<Vector3> translation =  routine.Translations;
+		List<float> translationsSpeed = routine.TranslationSpeeds;
+		List<bool> translationsPause = routine.TranslationPauses;
+		List<bool> translationsHermite = routine.TranslationsHermite;
+		List<Vector3> rotations = routine.Rotations;
+		List<float> rotationsSpeed = routine.RotationSpeeds;
+		List<bool> rotationsPause = routine.RotationPauses;
+		List<bool> rotationsHermite = routine.RotationsHermite;
 
 		useMotor = EditorGUILayout.Toggle ("Use character motor", useMotor);
 
 		// Translate and Rotate are written straight to the component. Everything else goes through
 		// locals.
-		cam.Translate = GUILayout.Toggle (cam.Translate, "Translate");
+		routine.Translate = GUILayout.Toggle (routine.Translate, "Translate");
 
-		if(cam.Translate)
+		if(routine.Translate)
 		{
 			if(translation != null && translation.Count > 0)
 			{
@@ -111,9 +111,9 @@ public class EnemyRoutineInspector : Editor
 			EditorGUILayout.EndHorizontal ();
 		}
 
-		cam.Rotate = GUILayout.Toggle (cam.Rotate, "Rotate");
+		routine.Rotate = GUILayout.Toggle (routine.Rotate, "Rotate");
 
-		if(cam.Rotate)
+		if(routine.Rotate)
 		{
 			if(rotations != null && rotations.Count > 0)
 			{
@@ -191,16 +191,16 @@ public class EnemyRoutineInspector : Editor
 		// component.
 		if(GUI.changed)
 		{
-			cam.UseMotor = useMotor;
-			cam.Translations = translation;
-			cam.TranslationSpeeds = translationsSpeed;
-			cam.TranslationPauses = translationsPause;
-			cam.TranslationsHermite = translationsHermite;
-			cam.Rotations = rotations;
-			cam.RotationSpeeds = rotationsSpeed;
-			cam.RotationPauses = rotationsPause;
-			cam.RotationsHermite = rotationsHermite;
-			EditorUtility.SetDirty(cam);
+			routine.UseMotor = useMotor;
+			routine.Translations = translation;
+			routine.TranslationSpeeds = translationsSpeed;
+			routine.TranslationPauses = translationsPause;
+			routine.TranslationsHermite = translationsHermite;
+			routine.Rotations = rotations;
+			routine.RotationSpeeds = rotationsSpeed;
+			routine.RotationPauses = rotationsPause;
+			routine.RotationsHermite = rotationsHermite;
+			EditorUtility.SetDirty(routine);
 		}
 	}
 }
